@@ -36,12 +36,12 @@ static unsigned rd32(const unsigned char *p) { return rd16(p) | rd16(p + 2) << 1
 static int wav(obj *o, const unsigned char *p, long len)
 {
 	const unsigned char *fmt = NULL, *data = NULL;
-	long end, i;
+	long end, i, size;
 	if (len < 12 || memcmp(p, "RIFF", 4) || memcmp(p + 8, "WAVE", 4)) return ERR_FILE_FORMAT;
 	if ((end = rd32(p + 4) + 8L) > len) return ERR_FILE_BAD;
-	for (i = 12; i + 8 <= end; i += 8 + ((rd32(p + i + 4) + 1L) & ~1L)) {
-		if (i + 8 + rd32(p + i + 4) > end) return ERR_FILE_BAD;
-		if (!memcmp(p + i, "fmt ", 4) && rd32(p + i + 4) >= 16) fmt = p + i + 8;
+	for (i = 12; i + 8 <= end; i += 8 + ((size + 1) & ~1L)) {
+		if (i + 8 + (size = rd32(p + i + 4)) > end) return ERR_FILE_BAD;
+		if (!memcmp(p + i, "fmt ", 4) && size >= 16) fmt = p + i + 8;
 		if (!memcmp(p + i, "data", 4)) data = p + i;
 	}
 	if (!fmt || !data || !rd16(fmt + 12)) return ERR_FILE_BAD;
